@@ -289,11 +289,12 @@ namespace SNet_V2._0.Module {
             //Retrieve data from KEGG api according to the pathway id being iterated
             queryResult = pathwayAPITableRetrieve("select * from pathway_rs where pathway_id = " + Convert.ToString(pathwayNumber) + ";");
 
+            _pathwayList[pathwayNumber].Clear();
             foreach (List<string> q in queryResult)
             {
                 List<string> r = q;
                 relations.Add(r);
-                _pathwayList[pathwayNumber].Add(r);
+                _pathwayList[pathwayNumber].Add(new List<string>(r));
             }
 
             foreach (List<string> relation in relations.ToList())
@@ -548,32 +549,12 @@ namespace SNet_V2._0.Module {
         //string function to modify relation to add several parts into an entry, contains gene name and also an empty score entry.
         public List<string> modifyRelation(List<string> relation, List<List<string>> geneList)
         {
-            foreach (List<string> gene in geneList)
+            relation = relation.GetRange(0, 4);
+            for (int i = 1; i <= 2; i++)
             {
-                List<string> g = gene;
-                if (g[0] == relation[1])
-                {
-                    relation.Add(g[1]);
-                    relation.Add(g[2]);
-                }
-                if (g[0] == relation[2])
-                {
-                    relation.Add(g[1]);
-                    relation.Add(g[2]);
-                }
-            }
-
-            if (relation.Count == 4)
-            {
-                relation.Add("Null");
-                relation.Add("0.5");
-                relation.Add("Null");
-                relation.Add("0.5");
-            }
-            else if (relation.Count == 6)
-            {
-                relation.Add("Null");
-                relation.Add("0.5");
+                List<string> g = geneList.Find(gene => gene[0] == relation[i]);
+                relation.Add(g == null ? "Null" : g[1]);
+                relation.Add(g == null ? "0.5" : g[2]);
             }
 
             return relation;
@@ -1255,13 +1236,13 @@ namespace SNet_V2._0.Module {
             return result;
         }
 
-        public List<string> printGenes(List<Subnetwork> subnetworks, string fileName)
+        public List<string> printGenes(List<Subnetwork> subnetworks, string directory, string fileName)
         {
             DateTime thisDay = new DateTime();
             thisDay = DateTime.Now;
             string filepath = thisDay.Year + "-" + thisDay.Month + "-" + thisDay.Day + " "
                                         + thisDay.Hour + "." + thisDay.Minute + "." + thisDay.Second + "." + thisDay.Millisecond;
-            StreamWriter sw = new StreamWriter("F:/Temp/FYP/Test/TestData/temp/" + filepath + " " + fileName + ".rtf");
+            StreamWriter sw = new StreamWriter(directory + filepath + " " + fileName + ".rtf");
             List<string> finalList = new List<string>();
             foreach (Subnetwork s in subnetworks)
             {
