@@ -50,11 +50,6 @@ namespace SNet.Tests
             Directory.CreateDirectory(directory);
             return directory;
         }
-
-        internal static string genes(Subnetwork sn)
-        {
-            return string.Join(" ", sn.getGenes().Select(g => g.getGeneName()).OrderBy(n => n));
-        }
     }
 
     public class JobsTests : IClassFixture<SampleRuns>
@@ -80,7 +75,7 @@ namespace SNet.Tests
             Assert.Equal(3984, result.Count);
             Assert.Equal(398, logic.countPathway(result));
             Assert.Equal(new[] { "380 G12", "380 G14 G15", "381 G12", "381 G14 G15" },
-                significant(result).Select(s => s.getPathwayID() + " " + SampleRuns.genes(s)).OrderBy(s => s));
+                significant(result).Select(s => s.getPathwayID() + " " + string.Join(" ", s.getGenes().Select(g => g.getGeneName()).OrderBy(n => n))).OrderBy(s => s));
             Assert.Equal(result.Select(s => s.getPValue()).OrderBy(p => p), result.Select(s => s.getPValue()));
             Assert.Equal(new[] { 2, 2, 1, 1 }, result.Take(4).Select(s => s.getGenes().Count));
         }
