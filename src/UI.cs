@@ -86,21 +86,22 @@ namespace SNet_V2._0
         {
             if (!readFields())
                 return;
-            current = logic.detectNearSubnetwork(current, textPhenotype1.Text, alpha, beta, sampleStart, directory());
+            string dir = directory();
+            current = logic.detectNearSubnetwork(current, textPhenotype1.Text, alpha, beta, sampleStart, dir);
             showSubnetworks("Merge");
-            textResults.AppendText("Merge log written into " + directory() + Environment.NewLine);
+            textResults.AppendText("Merge log written into " + dir + Environment.NewLine);
             //detectNearSubnetwork indexes its checks by the IDs of a Run's result, so a result is merged once.
             buttonMerge.Enabled = false;
         }
 
         private void buttonSave_Click(object sender, EventArgs e)
         {
-            string name = textPhenotype1.Text;
-            logic.printSubnetworks(current, directory(), name);
-            logic.printSubnetworksCSV(current, directory(), name);
-            List<string> genes = logic.printGenes(current, directory(), name + "_genes");
-            logic.drawSubnetworks(current, directory(), name, 1);
-            textResults.Text = "Saved report, CSV, gene list and Cytoscape files of " + name + " into " + directory() + Environment.NewLine
+            string name = textPhenotype1.Text, dir = directory();
+            logic.printSubnetworks(current, dir, name);
+            logic.printSubnetworksCSV(current, dir, name);
+            List<string> genes = logic.printGenes(current, dir, name + "_genes");
+            logic.drawSubnetworks(current, dir, name, 1);
+            textResults.Text = "Saved report, CSV, gene list and Cytoscape files of " + name + " into " + dir + Environment.NewLine
                 + "Genes: " + string.Join(", ", genes) + Environment.NewLine;
         }
 
