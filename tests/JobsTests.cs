@@ -167,7 +167,7 @@ namespace SNet.Tests
                 Console.SetOut(console);
             }
             string[] lines = output.ToString().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
-            Assert.Equal(6, lines.Length);
+            Assert.Equal(10, lines.Length);
             Assert.All(lines, l => Assert.Equal(Enumerable.Range(1, 10).Select(i => "G" + i).OrderBy(g => g), l.Trim().Split(' ').OrderBy(g => g)));
         }
     }
