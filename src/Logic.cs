@@ -102,6 +102,7 @@ namespace SNet_V2._0.Module {
                 result.Add(geneNames);
             }
 
+            conn.Close();
             return result;
         }
 
@@ -143,6 +144,7 @@ namespace SNet_V2._0.Module {
                     returnTable[i] = table[i];
                 }
 
+                conn.Close();
                 return returnTable;
         }
 
@@ -715,7 +717,7 @@ namespace SNet_V2._0.Module {
 
             //Generate subnetworks.
             int counter = 0;
-            while (generatedSubnetworks.Count < 5000 || counter == 50)
+            while (generatedSubnetworks.Count < 5000 && counter < 50)
             {
 
                 Jump j = new Jump(Convert.ToString(generatedSubnetworks.Count));
@@ -907,6 +909,9 @@ namespace SNet_V2._0.Module {
                 if (t < 100000 && t > -100000)
                     cleanedTScore.Add(t);
             }
+
+            if (cleanedTScore.Count == 0)
+                return distribution;
 
             double max = cleanedTScore.Max();
             double min = cleanedTScore.Min();

@@ -116,7 +116,8 @@ namespace SNet_V2._0
             sb.Append(rows("Subnetworks overlapping the previous gene list above gamma (ID, overlap, share, genes, PValue, pathway):",
                 logic.checkOverlap(current, previousGenes, gamma)));
             sb.AppendLine("Gene list overlap: " + logic.checkOverlap(previousGenes, logic.getGeneList(current)[0]));
-            sb.AppendLine("First subnetworks (ID 1, ID 2, overlap, common genes): " + string.Join("\t", logic.checkSame(previous[0], current[0])));
+            if (previous.Count > 0 && current.Count > 0)
+                sb.AppendLine("First subnetworks (ID 1, ID 2, overlap, common genes): " + string.Join("\t", logic.checkSame(previous[0], current[0])));
             textResults.Text = sb.ToString();
         }
 

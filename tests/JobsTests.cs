@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using MySql.Data.MySqlClient;
 using SNet_V2._0;
 using SNet_V2._0.Module;
 using Xunit;
@@ -33,16 +34,28 @@ namespace SNet.Tests
             return logic.core(Phenotype1, Phenotype2, Alpha, Alpha2, Beta, SampleStart);
         }
 
-        //Presses OK on every Jump dialog that the job opens.
+        //Presses OK on every Jump dialog that the job opens, and counts them into jumps. A Run opens one and one a
+        //permutation round, 50 rounds at most: the job fails beyond that.
         public static T closingJumps<T>(Func<T> job)
         {
+            int start = jumps;
             using (Timer timer = new Timer { Interval = 50 })
             {
-                timer.Tick += (s, e) => { foreach (Jump j in Application.OpenForms.OfType<Jump>().ToList()) j.Close(); };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Jump j in Application.OpenForms.OfType<Jump>().ToList())
+                    {
+                        j.Close();
+                        if (++jumps - start > 1 + 50)
+                            throw new InvalidOperationException("More than 50 permutation rounds");
+                    }
+                };
                 timer.Start();
                 return job();
             }
         }
+
+        public static int jumps;
 
         public static string newDirectory()
         {
@@ -78,6 +91,48 @@ namespace SNet.Tests
                 significant(result).Select(s => s.getPathwayID() + " " + string.Join(" ", s.getGenes().Select(g => g.getGeneName()).OrderBy(n => n))).OrderBy(s => s));
             Assert.Equal(result.Select(s => s.getPValue()).OrderBy(p => p), result.Select(s => s.getPValue()));
             Assert.Equal(new[] { 2, 2, 1, 1 }, result.Take(4).Select(s => s.getGenes().Count));
+        }
+
+        //Opens a connection from the pool that Logic's connections use and returns its id on the server.
+        private static long connectionID(string database)
+        {
+            using (MySqlConnection conn = new MySqlConnection("server=localhost;database=" + database + ";uid=root;password=YOUR_DB_PASSWORD;"))
+            {
+                conn.Open();
+                return Convert.ToInt64(new MySqlCommand("select connection_id()", conn).ExecuteScalar());
+            }
+        }
+
+        [Fact]
+        public void RunGivesItsDatabaseConnectionsBackToThePool()
+        {
+            MySqlConnection.ClearAllPools();
+            long fyp = connectionID("fyp"), pathwayapi = connectionID("pathwayapi");
+            logic.retrieveTopAlphaPercentGene(SampleRuns.Alpha, SampleRuns.SampleStart, SampleRuns.Phenotype1);
+            logic.pathwayAPITableRetrieve("select * from gene_mapping;");
+            Assert.Equal(fyp, connectionID("fyp"));
+            Assert.Equal(pathwayapi, connectionID("pathwayapi"));
+        }
+
+        //A Run that forms no subnetworks ends after 50 permutation rounds, and Compare and Distribution still report on it.
+        [Fact]
+        public void WindowRunWithNoSubnetworksStopsAfterFiftyRounds()
+        {
+            using (UI ui = new UI())
+            {
+                ui.Show();
+                Func<string, Control> control = name => ui.Controls.Find(name, true).Single();
+                SampleRuns.closingJumps(() => { ((Button)control("buttonRun")).PerformClick(); return 0; });
+                control("textBeta").Text = "1";
+                int before = SampleRuns.jumps;
+                SampleRuns.closingJumps(() => { ((Button)control("buttonRun")).PerformClick(); return 0; });
+                Assert.Equal(1 + 50, SampleRuns.jumps - before);
+                Assert.StartsWith("Run: 0 subnetworks, 0 pathways", control("textResults").Text);
+                ((Button)control("buttonCompare")).PerformClick();
+                Assert.Contains("Gene list overlap: ", control("textResults").Text);
+                ((Button)control("buttonDistribution")).PerformClick();
+                Assert.Equal("T-score distribution (from, to, share):", control("textResults").Text.Trim());
+            }
         }
 
         [Fact]
