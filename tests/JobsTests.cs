@@ -38,7 +38,7 @@ namespace SNet.Tests
         //permutation round, 50 rounds at most: the job fails beyond that.
         public static T closingJumps<T>(Func<T> job)
         {
-            int start = jumps;
+            jumps = 0;
             using (Timer timer = new Timer { Interval = 50 })
             {
                 timer.Tick += (s, e) =>
@@ -46,7 +46,7 @@ namespace SNet.Tests
                     foreach (Jump j in Application.OpenForms.OfType<Jump>().ToList())
                     {
                         j.Close();
-                        if (++jumps - start > 1 + 50)
+                        if (++jumps > 1 + 50)
                             throw new InvalidOperationException("More than 50 permutation rounds");
                     }
                 };
@@ -124,9 +124,8 @@ namespace SNet.Tests
                 Func<string, Control> control = name => ui.Controls.Find(name, true).Single();
                 SampleRuns.closingJumps(() => { ((Button)control("buttonRun")).PerformClick(); return 0; });
                 control("textBeta").Text = "1";
-                int before = SampleRuns.jumps;
                 SampleRuns.closingJumps(() => { ((Button)control("buttonRun")).PerformClick(); return 0; });
-                Assert.Equal(1 + 50, SampleRuns.jumps - before);
+                Assert.Equal(1 + 50, SampleRuns.jumps);
                 Assert.StartsWith("Run: 0 subnetworks, 0 pathways", control("textResults").Text);
                 ((Button)control("buttonCompare")).PerformClick();
                 Assert.Contains("Gene list overlap: ", control("textResults").Text);
