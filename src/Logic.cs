@@ -255,8 +255,7 @@ namespace SNet_V2._0.Module {
                 geneList.Add(selected);
             }
 
-            List<List<string>> returnGeneList = geneList;
-            return returnGeneList;
+            return geneList;
         }
 
         //Function to select genes that are associated with the current iterated pathway
@@ -277,8 +276,7 @@ namespace SNet_V2._0.Module {
                 geneOfThatPathway.Add(selected);
             }
 
-            List<List<string>> selectedGeneList = geneOfThatPathway;
-            return selectedGeneList;
+            return geneOfThatPathway;
         }
 
         //Function to form a subnetwork by connecting together the current pathway's genes and relations.
@@ -289,23 +287,21 @@ namespace SNet_V2._0.Module {
             List<List<string>> relations = new List<List<string>>();
 
             //Retrieve data from KEGG api according to the pathway id being iterated
-            queryResult = pathwayAPITableRetrieve("select * from pathway_rs where pathway_id = " + Convert.ToString(pathwayNumber) + ";");
+            queryResult = pathwayAPITableRetrieve("select * from pathway_rs where pathway_id = " + pathwayNumber + ";");
 
             _pathwayList[pathwayNumber].Clear();
             foreach (List<string> q in queryResult)
             {
-                List<string> r = q;
-                relations.Add(r);
-                _pathwayList[pathwayNumber].Add(new List<string>(r));
+                relations.Add(q);
+                _pathwayList[pathwayNumber].Add(new List<string>(q));
             }
 
             foreach (List<string> relation in relations.ToList())
             {
                 int check1 = 0;
                 int check2 = 0;
-                foreach (List<string> gene in geneList)
+                foreach (List<string> g in geneList)
                 {
-                    List<string> g = gene;
                     if (g[0] == relation[1])
                     {
                         check1 = 1;
@@ -313,9 +309,8 @@ namespace SNet_V2._0.Module {
                         relation.Add(g[2]);
                     }
                 }
-                foreach (List<string> gene in geneList)
+                foreach (List<string> g in geneList)
                 {
-                    List<string> g = gene;
                     if (g[0] == relation[2])
                     {
                         check2 = 1;
@@ -338,9 +333,8 @@ namespace SNet_V2._0.Module {
                 do
                 {
                     check = 0;
-                    foreach (List<string> relation in relations.ToList())
+                    foreach (List<string> r in relations.ToList())
                     {
-                        List<string> r = relation;
                         Gene gene1 = new Gene(r[1], r[4], r[5]);
                         Gene gene2 = new Gene(r[2], r[6], r[7]);
 
@@ -468,8 +462,7 @@ namespace SNet_V2._0.Module {
             //Calculate SUM
             foreach (double d in list)
             {
-                mean = (double)d;
-                sum = sum + mean;
+                sum = sum + d;
             }
 
             //Calculate MEAN
@@ -478,9 +471,7 @@ namespace SNet_V2._0.Module {
             //Calculate SUM of Squared Mean
             foreach (double d in list)
             {
-                double sd = d;
-
-                sum2 = sum2 + (sd - mean) * (sd - mean);
+                sum2 = sum2 + (d - mean) * (d - mean);
             }
 
             //Calculate Variance
@@ -773,8 +764,7 @@ namespace SNet_V2._0.Module {
             this._totalTScore = new List<double>();
             foreach (double t in tScore)
             {
-                double tt = (double)t;
-                _totalTScore.Add(tt);
+                _totalTScore.Add(t);
             }
 
             return comingSubnetworks;
@@ -861,7 +851,7 @@ namespace SNet_V2._0.Module {
                     return list.Count - i;
             }
 
-            return list.Count - list.Count;
+            return 0;
         }
 
         private int getSmallerThan(List<double> list, double tScore)
@@ -884,11 +874,9 @@ namespace SNet_V2._0.Module {
             for (int i = 0; i < numberToSelect; i++)
             {
                 int length = topAlphaGenes.Count();
-                int number = Convert.ToInt16(Math.Floor(((rand.NextDouble()) * (Convert.ToDouble(length)))));
-                {
-                    selected.Add(topAlphaGenes[number]);
-                    topAlphaGenes.Remove(topAlphaGenes[number]);
-                }
+                int number = Convert.ToInt16(Math.Floor(rand.NextDouble() * length));
+                selected.Add(topAlphaGenes[number]);
+                topAlphaGenes.Remove(topAlphaGenes[number]);
             }
 
             return selected;
@@ -902,10 +890,8 @@ namespace SNet_V2._0.Module {
             List<double> cleanedTScore = new List<double>();
 
             //Step 1 Summarize and remove extreme values
-            foreach (double d in totalTScore)
+            foreach (double t in totalTScore)
             {
-                double t = (double)d;
-
                 if (t < 100000 && t > -100000)
                     cleanedTScore.Add(t);
             }
@@ -932,10 +918,8 @@ namespace SNet_V2._0.Module {
             }
 
             //Step 3 tScore belongs to distribution [0]
-            foreach (double d in totalTScore)
+            foreach (double t in totalTScore)
             {
-                double t = (double)d;
-
                 foreach (List<double> row in distribution)
                 {
                     if (t >= row[0] && t <= row[1])
@@ -1063,7 +1047,7 @@ namespace SNet_V2._0.Module {
 
                     List<string>[] queryResult;
                     //{ Selected_Relation[Pathway_x] := Pathway_directory + {pathwayid} + {input_id} + {output_id}          
-                    queryResult = pathwayAPITableRetrieve("select * from pathway_rs where pathway_id = " + Convert.ToString(pathC) + ";");
+                    queryResult = pathwayAPITableRetrieve("select * from pathway_rs where pathway_id = " + pathC + ";");
                     
                     foreach (List<string> s in queryResult)
                     {
@@ -1103,8 +1087,7 @@ namespace SNet_V2._0.Module {
         //Print out subnetworks into a rtf text file.
         public void printSubnetworks(List<Subnetwork> subnetworks, string directory, string fileName)
         {
-             DateTime thisDay = new DateTime();
-             thisDay = DateTime.Now;
+            DateTime thisDay = DateTime.Now;
             string filepath = thisDay.Year + "-" + thisDay.Month + "-" + thisDay.Day + " "
                                         + thisDay.Hour + "." + thisDay.Minute + "." + thisDay.Second + "." + thisDay.Millisecond;
 
@@ -1195,8 +1178,7 @@ namespace SNet_V2._0.Module {
         //Print out Subnetworks into csv file if user desires
         public void printSubnetworksCSV(List<Subnetwork> subnetworks, string directory, string fileName)
         {
-            DateTime thisDay = new DateTime();
-            thisDay = DateTime.Now;
+            DateTime thisDay = DateTime.Now;
             string filepath = thisDay.Year + "-" + thisDay.Month + "-" + thisDay.Day + " "
                                         + thisDay.Hour + "." + thisDay.Minute + "." + thisDay.Second + "." + thisDay.Millisecond;
 
@@ -1243,8 +1225,7 @@ namespace SNet_V2._0.Module {
 
         public List<string> printGenes(List<Subnetwork> subnetworks, string directory, string fileName)
         {
-            DateTime thisDay = new DateTime();
-            thisDay = DateTime.Now;
+            DateTime thisDay = DateTime.Now;
             string filepath = thisDay.Year + "-" + thisDay.Month + "-" + thisDay.Day + " "
                                         + thisDay.Hour + "." + thisDay.Minute + "." + thisDay.Second + "." + thisDay.Millisecond;
             StreamWriter sw = new StreamWriter(directory + filepath + " " + fileName + ".rtf");
@@ -1267,8 +1248,7 @@ namespace SNet_V2._0.Module {
 
         public void printString(string file, string directory, string fileName)
         {
-            DateTime thisDay = new DateTime();
-            thisDay = DateTime.Now;
+            DateTime thisDay = DateTime.Now;
             string filepath = thisDay.Year + "-" + thisDay.Month + "-" + thisDay.Day + " "
                                         + thisDay.Hour + "." + thisDay.Minute + "." + thisDay.Second + "." + thisDay.Millisecond;
             StreamWriter sw = new StreamWriter(directory + filepath + " " + fileName + ".rtf");
