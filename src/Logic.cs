@@ -161,7 +161,7 @@ namespace SNet_V2._0.Module {
         public List<Subnetwork> core(string phenotype1, string phenotype2, double alpha, double alpha2, double beta, int sampleStart)
         {
             nextSNID = 0;
-            for (int i = 0; i < 400; i++)
+            for (int i = 0; i < _pathwayList.Length; i++)
                 _pathwayList[i] = new List<List<string>>();
 
             List<Subnetwork> subnetworks = subnetworkGeneration(phenotype1, alpha, beta, sampleStart);
@@ -361,8 +361,8 @@ namespace SNet_V2._0.Module {
                 }
                 if (inSN == 0)
                 {
-                    Subnetwork desNewSubnetwork = new Subnetwork(gene, Convert.ToString(pathwayNumber), getNextSNID());
-                    subnetworks.Add(desNewSubnetwork);
+                    Subnetwork singleGeneSubnetwork = new Subnetwork(gene, Convert.ToString(pathwayNumber), getNextSNID());
+                    subnetworks.Add(singleGeneSubnetwork);
                 }
             }
 
@@ -429,13 +429,13 @@ namespace SNet_V2._0.Module {
             foreach (Subnetwork subnetwork in subnetworks)
             {
                 List<double>[] vector = subnetwork.getScoreVector();
-                double variance;
+                double pooledStandardDeviation;
                 double tValue;
                 int Count1 = vector[0].Count();
                 int Count2 = vector[1].Count();
 
-                variance = Math.Sqrt(((Count1 - 1) * getVariance(vector[0]) + (Count2 - 1) * getVariance(vector[1])) / (Count1 + Count2 - 2));
-                tValue = (vector[0].Average() - vector[1].Average()) / (variance * Math.Sqrt(1.0 / Convert.ToDouble(Count1) + 1.0 / Convert.ToDouble(Count2)));
+                pooledStandardDeviation = Math.Sqrt(((Count1 - 1) * getVariance(vector[0]) + (Count2 - 1) * getVariance(vector[1])) / (Count1 + Count2 - 2));
+                tValue = (vector[0].Average() - vector[1].Average()) / (pooledStandardDeviation * Math.Sqrt(1.0 / Convert.ToDouble(Count1) + 1.0 / Convert.ToDouble(Count2)));
 
                 if (getVariance(vector[0]) + getVariance(vector[1]) == 0)
                 {
@@ -1000,7 +1000,7 @@ namespace SNet_V2._0.Module {
             List<List<List<string>>> setForSelectedRelations = new List<List<List<string>>>();
             List<List<string>> selectedGenes = new List<List<string>>();
 
-            for (int i = 0; i < 400; i++)
+            for (int i = 0; i < _pathwayList.Length; i++)
                 setForSelectedRelations.Add(new List<List<string>>());
 
             foreach (Subnetwork sn in SNs)

@@ -30,24 +30,24 @@ namespace SNet_V2._0.Module
 
         public void Add(List<String> geneRelation)
         {
-            int idd1 = 0;
-            int idd2 = 0;
+            int hasGene1 = 0;
+            int hasGene2 = 0;
             foreach (Gene gene in _genes)
             {
                 if (gene.getGeneID() == geneRelation[1])
-                    idd1 = 1;
+                    hasGene1 = 1;
                 if (gene.getGeneID() == geneRelation[2])
-                    idd2 = 1;
+                    hasGene2 = 1;
             }
-            if (idd1 == 0)
+            if (hasGene1 == 0)
             {
-                Gene gg1 = new Gene(geneRelation[1], geneRelation[4], geneRelation[5]);
-                _genes.Add(gg1);
+                Gene gene1 = new Gene(geneRelation[1], geneRelation[4], geneRelation[5]);
+                _genes.Add(gene1);
             }
-            if (idd2 == 0)
+            if (hasGene2 == 0)
             {
-                Gene gg2 = new Gene(geneRelation[2], geneRelation[6], geneRelation[7]);
-                _genes.Add(gg2);
+                Gene gene2 = new Gene(geneRelation[2], geneRelation[6], geneRelation[7]);
+                _genes.Add(gene2);
             }
 
             GeneRelation gr = new GeneRelation(geneRelation[0], geneRelation[1], geneRelation[2], geneRelation[3], geneRelation[4], geneRelation[6]);
